@@ -31,8 +31,8 @@ public class TapToBreak : MonoBehaviour {
 					// Taps closer together than hitIntervalTime play the animation but score
 					// nothing.
 					if (currentTime-lastSpawnTime > DataCenter.hitIntervalTime) {
-						Smash();
 						hitCounter ++; //done hit
+						Smash();
 						// Score popup spawns on each counted hit at the offset point.
 						GameObject scoreClone = Instantiate(scoreVFX, hitPtVFX, transform.rotation) as 	GameObject;
 						lastSpawnTime = currentTime;
