@@ -64,13 +64,18 @@ public static class Program {
 			if (words.Length == 3 && words[0] == "tap" && float.TryParse(words[1], out x) && float.TryParse(words[2], out y))
 				Host.Tap(x, y);
 			else if (words.Length == 2 && words[0] == "wait" && float.TryParse(words[1], out x))
-				for (int frames = (int)Math.Round(x * 60); frames > 0; frames--) Host.Frame(1 / 60f);
+				Wait(x);
 			else {
 				Console.WriteLine("usage: tap X Y | wait S   (X, Y in pixels from the top left of the 800 x 480 screen; S in seconds)");
 				continue;
 			}
 			Show();
 		}
+	}
+	
+	// Frames of 1/60 s for the given seconds.
+	public static void Wait (float seconds) {
+		for (int frames = (int)Math.Round(seconds * 60); frames > 0; frames--) Host.Frame(1 / 60f);
 	}
 	
 	static void Show () {

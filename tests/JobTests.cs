@@ -18,10 +18,6 @@ public class JobTests {
 		Host.Frame(1 / 60f);
 	}
 	
-	static void Wait (float seconds) {
-		for (int frames = (int)Math.Round(seconds * 60); frames > 0; frames--) Host.Frame(1 / 60f);
-	}
-	
 	static int Count (string name) {
 		return Host.Live.Count(g => g.name == name);
 	}
@@ -29,10 +25,10 @@ public class JobTests {
 	// Ten hits on the object, gap frames apart, after the first frame of the Game screen; then the frame that completes the level and one that draws it alone.
 	static void Break (int gap) {
 		for (int hit = 0; hit < 10; hit++) {
-			if (hit > 0) Wait((gap - 1) / 60f);
+			if (hit > 0) Program.Wait((gap - 1) / 60f);
 			Host.Tap(400, 240);
 		}
-		Wait(2 / 60f);
+		Program.Wait(2 / 60f);
 	}
 	
 	[Fact]
@@ -51,23 +47,23 @@ public class JobTests {
 	[Fact]
 	public void HudCountsDown () {
 		Assert.Equal(hud, Host.Labels);
-		Wait(1);
+		Program.Wait(1);
 		Assert.Equal(new[] { "9", "100", "0", "LEVEL 1" }, Host.Labels);
 	}
 	
 	[Fact]
 	public void TapOnObjectHitsAndTapBesideDoesNot () {
 		Host.Tap(100, 240);
-		Assert.Equal(new[] { "10", "100", "0", "LEVEL 1" }, Host.Labels);
+		Assert.Equal(hud, Host.Labels);
 		Assert.False(Host.Live.Single(g => g.name == "breakable").GetComponent<Animation>().isPlaying);
 		Host.Tap(400, 240);
 		Assert.True(Host.Live.Single(g => g.name == "breakable").GetComponent<Animation>().isPlaying);
 		Assert.Equal(new[] { "10", "90", "1000", "LEVEL 1" }, Host.Labels);
 		Assert.Equal(1, Count("hitFX"));
 		Assert.Equal(1, Count("scoreVFX"));
-		Wait(2.9f);
+		Program.Wait(2.9f);
 		Assert.Equal(2, Count("hitFX") + Count("scoreVFX"));
-		Wait(0.2f);
+		Program.Wait(0.2f);
 		Assert.Equal(0, Count("hitFX") + Count("scoreVFX"));
 	}
 	
@@ -90,7 +86,7 @@ public class JobTests {
 			"HIT SPEED: " + Math.Round(600.0 / (3 + 9 * gap), 2) + " hits/sec!", title
 		}, Host.Labels);
 		Assert.Equal(10 * 1000 + 100000 + timeBonus, DataCenter.score);
-		Wait(0.05f);
+		Program.Wait(0.05f);
 		Assert.Equal(0, Count("explosionCollider"));
 	}
 	
@@ -111,7 +107,7 @@ public class JobTests {
 	
 	[Fact]
 	public void TimeUpStopsScoringAndReplays () {
-		Wait(10.1f);
+		Program.Wait(10.1f);
 		Assert.Equal(new[] { "TIME UP!" }, Host.Labels);
 		Host.Tap(480, 240);
 		Assert.Equal(0, DataCenter.score);

@@ -40,7 +40,7 @@ namespace UnityEngine {
 
 	// Orthographic, at its transform's position, looking along +z.
 	public class Camera : Component {
-		public static float pixelsPerUnit = 100;
+		const float pixelsPerUnit = 100;
 		public static Camera main { get { return Host.Live.Select(g => g.GetComponent<Camera>()).FirstOrDefault(c => c != null); } }
 		public Ray ScreenPointToRay(Vector3 p) {
 			var c = transform.position;
