@@ -12,10 +12,10 @@ public class GUIControl_Home : MonoBehaviour {
 	/// <summary>
 	/// Set when Play is pressed so the loading label shows while the scene loads.
 	/// </summary>
-	private bool eanbleLoadingText; //enable up loading text
+	private bool enableLoadingText; //enable up loading text
 
 	void Start () {
-		eanbleLoadingText = false;
+		enableLoadingText = false;
 
 	}
 	void OnGUI () {
@@ -24,12 +24,12 @@ public class GUIControl_Home : MonoBehaviour {
 		
 		//Play Button
 		if(GUI.Button( new Rect (Screen.width/2-128/2, Screen.height/2-128/2, 128, 128), string.Empty, playBtn)){
-			eanbleLoadingText = true; //enable up loading text
+			enableLoadingText = true; //enable up loading text
 			// The label draws on later OnGUI calls only while this scene is still present.
 			Application.LoadLevel("Game");
 		}	
 		//Now Loading Text
-		if(eanbleLoadingText == true)
+		if(enableLoadingText == true)
 		GUI.Label ( new Rect (Screen.width/2-256/2, Screen.height/2+82, 256, 64 ), string.Format("NOW LOADING..."), textH2 );
 		
 		//More-Fan Buttons
