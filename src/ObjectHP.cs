@@ -25,7 +25,7 @@ public class ObjectHP : MonoBehaviour {
 		DataCenter.updateHP = currentHealth;
 		// Health can go below zero, since damage is subtracted without a floor.
 		if (currentHealth <= 0) {
-			GameObject decap = Instantiate ( ragdoll, transform.position, transform.rotation) as GameObject;
+			Instantiate ( ragdoll, transform.position, transform.rotation);
 			GameObject collider = Instantiate (explosionCollider, DataCenter.hitFinalPt, transform.rotation) as GameObject;
 
 			//Remove the healthy object

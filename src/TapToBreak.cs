@@ -34,7 +34,7 @@ public class TapToBreak : MonoBehaviour {
 						hitCounter ++; //done hit
 						Smash();
 						// Score popup spawns on each counted hit at the offset point.
-						GameObject scoreClone = Instantiate(scoreVFX, hitPtVFX, transform.rotation) as 	GameObject;
+						Instantiate(scoreVFX, hitPtVFX, transform.rotation);
 						lastSpawnTime = currentTime;
 					}
 				}
