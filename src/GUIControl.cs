@@ -68,7 +68,7 @@ public class GUIControl : MonoBehaviour {
 				
 				// Hits divided by elapsed seconds; 20 hits with 10 s limit and 6 s left gives 20/4
 				// = 5 hits/s.
-				hitSpeedTemp = (float)DataCenter.hitCounter / (DataCenter.updateTimer-timer); 
+				hitSpeedTemp = DataCenter.hitCounter / (DataCenter.updateTimer-timer); 
 				// 5.678 becomes round(567.8)/100 = 5.68.
 				hitSpeed = Mathf.Round(hitSpeedTemp*100)/100.0f; // Round up the number with 2 decimal places				
 				// roundUpSeconds is set in OnGUI, so this uses the last drawn ceiling of the

@@ -27,7 +27,7 @@ public class TapToBreak : MonoBehaviour {
 				//when the breakable-tagged object being tap-hit
 				if (hit.collider.tag == "breakable" && DataCenter.enableBreak == true) {					
 					hit.collider.GetComponent<Animation>().Play();
-					currentTime = (float) Time.time;
+					currentTime = Time.time;
 					// Taps closer together than hitIntervalTime play the animation but score
 					// nothing.
 					if (currentTime-lastSpawnTime > DataCenter.hitIntervalTime) {
